@@ -24,13 +24,14 @@ namespace Tests
         logger.Debug("debug");
         logger.Warning("warning");
         logger.Fatal("fatal");
+        logger.Fatal(exception, "fatal");
       }
 
       Assert.Equal(
         new[]
         {
           "INFO paid 1,5", "ERROR payment failed " + exception, "ERROR payment failed", "WARN debug", "WARN warning",
-          "WARN fatal"
+          "ERROR fatal", "ERROR fatal " + exception
         },
         EntryPointTests.Lines(output));
     }

@@ -17,11 +17,11 @@ namespace Plugin.LogEventSinks
     public void Emit(LogEvent logEvent)
     {
       var log = logEvent.RenderMessage(_formatProvider);
-      // Error events keep their exception when one is attached. Information maps to Info, and
-      // every other level, including Debug, Verbose and Fatal, is written as Warn.
-      if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
+      // Error and Fatal events keep their exception when one is attached. Information maps to Info,
+      // and every other level, including Debug and Verbose, is written as Warn.
+      if (logEvent.Level >= LogEventLevel.Error && logEvent.Exception != null)
         PluginContext.Log.Error(log, logEvent.Exception);
-      else if (logEvent.Level == LogEventLevel.Error)
+      else if (logEvent.Level >= LogEventLevel.Error)
         PluginContext.Log.Error(log);
       else if (logEvent.Level == LogEventLevel.Information)
         PluginContext.Log.Info(log);
