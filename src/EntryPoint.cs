@@ -117,7 +117,7 @@ namespace Plugin
       // reach the HTTP and Sentry sinks.
       Log.CloseAndFlush();
 
-      PluginContext.Log.Info($"Plugin stopped.");
+      PluginContext.Log.Info("Plugin stopped.");
     }
   }
 }
